@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using UnityEngine.Purchasing;
+using UnityEngine.Purchasing.Security;
+
+public class PurchaserInfo : MonoBehaviour
+{
+
+	public string product_id;
+	public Text price_tag;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+}
