@@ -186,7 +186,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 				int item_no = 2; //starting after default car
 				foreach (string name in iap_names) {
 					if (String.Equals(p.definition.id, name.Replace(' ','_'), StringComparison.Ordinal)) {
-						Debug.Log(String.Format("ProcessExistingReceipts:", p.definition.id));
+						Debug.Log(String.Format("ProcessExistingReceipts: '{0}'", p.definition.id));
 
 						PlayerPrefs.SetInt("selected_item", item_no);
 						PlayerPrefs.SetInt("item" + item_no, 1);

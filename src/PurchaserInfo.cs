@@ -12,6 +12,6 @@ public class PurchaserInfo : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-
+		price_tag.text = Purchaser.instance.GetProductPrice (product_id);
 	}
 }
