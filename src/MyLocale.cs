@@ -301,7 +301,7 @@ public class MyLocale : MonoBehaviour
 	"paused",
 	"пауза",// 19
 	"continue",
-	"назад",// 20
+	"продолжить",// 20
 	"main menu",
 	"меню",// 21
 	"exit",
@@ -526,7 +526,7 @@ public class MyLocale : MonoBehaviour
 	"back",
 	"뒤로",// 18
 	"paused",
-	"재생",// 19
+	"일시 정지",// 19
 	"continue",
 	"계속하기",// 20
 	"main menu",

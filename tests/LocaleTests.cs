@@ -24,6 +24,12 @@ public class LocaleTests : GameTest
 		Assert.Equal ("play", Localize ("English", "play"));
 	}
 
+	[Fact]
+	public void Pause_menu_labels_differ_from_the_buttons_beside_them () {
+		Assert.NotEqual (Localize ("Korean", "play"), Localize ("Korean", "paused"));
+		Assert.NotEqual (Localize ("Russian", "back"), Localize ("Russian", "continue"));
+	}
+
 	static string Localize (string language, string text_id) {
 		GlobalVars.language = language;
 		GameObject go = new GameObject ("label");
