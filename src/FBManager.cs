@@ -65,6 +65,7 @@ public class FBManager : MonoBehaviour {
 	}
 
 	public void CallFBLogin() {
+		wh_to_share = "link";
 		FB.LogInWithReadPermissions (new List<string> ()
 			{ "public_profile", "email", "user_friends" }, LoginCallback);
 	}
