@@ -197,10 +197,9 @@ public class FBManager : MonoBehaviour {
 			if (FB.IsLoggedIn) {
 
 				if (wh_to_share == "link") {
-					Facebook.Unity.FacebookDelegate<IShareResult> callback = shareCallback;
 					FB.ShareLink (
 						new System.Uri ("https://share.example/car-snake"),
-						callback: callback
+						callback: shareCallback
 					);
 				}
 
@@ -261,7 +260,7 @@ public class FBManager : MonoBehaviour {
 		yield return new WaitForEndOfFrame ();
 
 		TakePic ();
-		wwwForm = new WWWForm()       ;
+		wwwForm = new WWWForm();
 		wwwForm.AddBinaryData( "image", screenshot, "car_screenshot.png" );
 				
 		btn_post_new_car.SetActive (true);
