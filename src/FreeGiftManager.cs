@@ -90,19 +90,17 @@ public class FreeGiftManager : MonoBehaviour {
 
 	private void ScheduleNextFreeGift() {
 
-		int next_free_gift_after_us = 0;
+		int next_free_gift_after_minutes = 0;
 
 		if (free_gift_no < free_gift_time_seq.Length - 1) {			
-			next_free_gift_after_us = free_gift_time_seq [free_gift_no];
+			next_free_gift_after_minutes = free_gift_time_seq [free_gift_no];
 		} else {
-			next_free_gift_after_us = free_gift_time_seq [free_gift_time_seq.Length - 1];
+			next_free_gift_after_minutes = free_gift_time_seq [free_gift_time_seq.Length - 1];
 		}
 
 		free_gift_no = free_gift_no + 1;
 
-		System.DateTime now = System.DateTime.Now;
-		System.TimeSpan add = System.TimeSpan.FromSeconds(next_free_gift_after_us*60); 
-		System.DateTime next_fg_time = now.Add(add); 
+		System.DateTime next_fg_time = System.DateTime.Now.Add(System.TimeSpan.FromSeconds(next_free_gift_after_minutes*60));
 		
 		PlayerPrefs.SetString ("next_fg_time", next_fg_time.ToBinary().ToString());
 		PlayerPrefs.SetInt ("free_gift_no", free_gift_no);
@@ -111,7 +109,7 @@ public class FreeGiftManager : MonoBehaviour {
 		//Schedule NOTIFICATION
 		NotificationsManager NM = FindObjectOfType<NotificationsManager> ();
 		NM.SetNotificationText ("Car Snake", "Your free gift is ready!");
-		NM.SendNotification (60 * next_free_gift_after_us);
+		NM.SendNotification (60 * next_free_gift_after_minutes);
 	}
 
 }
